@@ -1,0 +1,14 @@
+using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
+
+[MiscellaneousBits(64)]
+[NativeCppClass]
+[DebugInfoInPDB]
+internal struct NativeCopyHelper
+{
+	[SpecialName]
+	public unsafe static void CopyFrom(NativeCopyHelper* target, NativeCopyHelper* source)
+	{
+		Module1.arz(target, source);
+	}
+}

@@ -48,7 +48,7 @@ namespace APMService
 		public bool m_bFreeOLE;
 		public bool m_bRegAccessHig;
 		public bool m_bRegAccessAdm;
-		public unsafe WindowHandle* m_hWndParent;
+		public unsafe HWND__* m_hWndParent;
 		public unsafe TLSStringList* m_pLSArgList;
 		public bool m_bGlobalAbort;
 		public unsafe TLSErrHandler* m_pLSErrHandler;

@@ -1,5 +1,5 @@
-// Stand-in for the user32 calls of the native module: it does their work on Windows Forms,
-// finding the window's control by its handle and handing the message to its WndProc.
+// Stand-in for the user32 calls of the native module (SendMessageA, IsWindow): it does their work
+// on Windows Forms, finding the window's control by its handle and handing the message to its WndProc.
 using System;
 using System.Reflection;
 using System.Windows.Forms;
@@ -32,5 +32,15 @@ internal partial class Module1
 			return 0;
 		}
 		return (long)((Message)args[0]).Result;
+	}
+
+	internal static unsafe int SendMessageA(HWND__* hWnd, uint Msg, uint wParam, int lParam)
+	{
+		return (int)SendMessageA(hWnd, Msg, (ulong)wParam, (long)lParam);
+	}
+
+	internal static int IsWindow(int hWnd)
+	{
+		return Control.FromHandle((IntPtr)hWnd) != null ? 1 : 0;
 	}
 }

@@ -7,16 +7,16 @@ using System.Windows.Forms;
 
 internal partial class Module1
 {
-	[MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true, EntryPoint="")]
+	[MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity, DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true, EntryPoint="memset")]
 	internal static extern unsafe void* memset(void* p0, int p1, uint p2);
 
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity, DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, EntryPoint="free")]
 	internal static extern unsafe void delete(void* p0, uint p1);
 
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity, DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, EntryPoint="free")]
 	internal static extern unsafe void delete(void* p0);
 
-	[MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity, DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true, EntryPoint="")]
+	[MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity, DllImport("msvcrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true, EntryPoint="strrchr")]
 	internal static extern unsafe sbyte* jnm(sbyte* p0, int p1);
 
 	internal static unsafe void idt(std.dq* e, sbyte** _Ptr, sbyte** f)
@@ -74,7 +74,7 @@ internal partial class Module1
 
 	internal static unsafe void idw(std.bad_alloc* e)
 	{
-		hwn((std.exception*) e);
+		DestroyException((std.exception*) e);
 	}
 
 	internal static unsafe void idz(void* pMem)

@@ -23,7 +23,7 @@ internal static partial class Module1
             {
                 // The current position of the enumerator.
                 treeNode = (TreeNode)iEnumerator.Current;
-                iig(e, treeNode, pLSList, dwType, bOwnAlloc);
+                CollectTreeNodeItems(e, treeNode, pLSList, dwType, bOwnAlloc);
             }
         }
         finally
@@ -137,7 +137,7 @@ internal static partial class Module1
             {
                 // The current position of the enumerator.
                 treeNode2 = (TreeNode)iEnumerator.Current;
-                treeNode = iim(e, treeNode2, pItem, dwType);
+                treeNode = FindTreeNodeInBranch(e, treeNode2, pItem, dwType);
                 if (treeNode != null)
                 {
                     treeNode3 = treeNode;
@@ -584,7 +584,7 @@ internal static partial class Module1
         }
         if (returnValue)
         {
-            returnValue = inx(ptr, pXMLCtrlPad, pUserName, bShowGauge, bDummy);
+            returnValue = ExportSettingsXml(ptr, pXMLCtrlPad, pUserName, bShowGauge, bDummy);
         }
         return returnValue;
     }
@@ -606,7 +606,7 @@ internal static partial class Module1
         }
         if (returnValue)
         {
-            returnValue = inz(ptr, pXMLCtrlPad, false, true, 0, false, 0, 0);
+            returnValue = ImportSettingsXml(ptr, pXMLCtrlPad, false, true, 0, false, 0, 0);
         }
         return returnValue;
     }
@@ -627,9 +627,9 @@ internal static partial class Module1
         if (returnValue)
         {
             returnValue = false;
-            for (uint num = 0u; num < (uint)iub((TLSList*)pStringList) && !returnValue; num++)
+            for (uint num = 0u; num < (uint)GetListCount((TLSList*)pStringList) && !returnValue; num++)
             {
-                if (__stricmp(iwt(pStringList, num), pFileName) == 0)
+                if (__stricmp(GetStringListItem(pStringList, num), pFileName) == 0)
                 {
                     returnValue = true;
                 }
@@ -691,7 +691,7 @@ internal static partial class Module1
                 {
                     // The current position of the enumerator.
                     treeNode = (TreeNode)iEnumerator.Current;
-                    ipy(e, treeNode, pSrcClient, pTrgClient, pbError);
+                    ReplaceClientInNode(e, treeNode, pSrcClient, pTrgClient, pbError);
                 }
             }
             finally
@@ -749,7 +749,7 @@ internal static partial class Module1
 
     internal static unsafe tag_TSigInfoInt* iqd(tag_TSigInfoInt* e)
     {
-        igc((TCertInfoRec*)((nint)e + 512));
+        InitCertInfoRec((TCertInfoRec*)((nint)e + 512));
         return e;
     }
 
@@ -801,7 +801,7 @@ internal static partial class Module1
     {
         if (*(int*)e != 0)
         {
-            its((void*)(*(int*)e));
+            ReleaseDesignHandle(*(int*)e);
         }
     }
 

@@ -302,12 +302,12 @@ internal partial class Module1
 
     internal static unsafe void hxd(std.runtime_error* @this)
     {
-        hwn((std.exception*)@this);
+        DestroyException((std.exception*)@this);
     }
 
     internal static unsafe void hxf(std.bad_cast* @this)
     {
-        hwn((std.exception*)@this);
+        DestroyException((std.exception*)@this);
     }
 
     internal static unsafe void hxj(std._System_error* @this)
@@ -335,7 +335,7 @@ internal partial class Module1
 
     internal static unsafe void* hyn(TfrmDlgProgress* @this, uint A_0)
     {
-        iui((TfrmDlgProgress*)@this);
+        DestroyProgressDialog((TfrmDlgProgress*)@this);
         if ((A_0 & 1u) != 0u)
         {
             delete(@this, 760u);
@@ -354,7 +354,7 @@ internal partial class Module1
 
     internal static unsafe PLSDragItem* hys(TLSDragSrc* @this, uint Index)
     {
-        PLSDragItem* GetItem = (PLSDragItem*)iua((TLSList*)(*(int*)((sbyte*)@this + 748)), Index);
+        PLSDragItem* GetItem = (PLSDragItem*)GetListItem((TLSList*)(*(int*)((sbyte*)@this + 748)), Index);
         return GetItem;
     }
 
@@ -560,12 +560,12 @@ internal partial class Module1
 
     internal static unsafe void iai(TLSDragSrc* @this)
     {
-        hyt((TLSDragSrc*)@this);
+        DestroyDragSourceBase((TLSDragSrc*)@this);
     }
 
     internal static unsafe int iak(TLSDragSrc* @this)
     {
-        int Count = (int)iub((TLSList*)(*(int*)((sbyte*)@this + 748)));
+        int Count = (int)GetListCount((TLSList*)(*(int*)((sbyte*)@this + 748)));
         return Count;
     }
 
@@ -1016,7 +1016,7 @@ internal partial class Module1
 
     internal static unsafe void ict(std.dq* @this, sbyte* _Ptr, uint _Count)
     {
-        hxa(_Ptr, _Count, 1u);
+        DeallocateBytes(_Ptr, _Count, 1u);
     }
 
     [SpecialName()]

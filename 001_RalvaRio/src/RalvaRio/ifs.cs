@@ -16,8 +16,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms.VisualStyles;
 
 
-namespace RalvaRio
-{
     internal partial class Module1
     {
         internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, System.Windows.Forms.RadioButton ths, uint dwOption, Color def)
@@ -718,21 +716,21 @@ namespace RalvaRio
         internal static unsafe PShellItem* GetShellItem(TGUIProp* e, TLSList* pList, int Index)
         {
             PShellItem* functionReturnValue = null;
-            if (pList == null || iub(pList) < (uint)Index)
+            if (pList == null || GetListCount(pList) < (uint)Index)
             {
                 functionReturnValue = null;
                 return functionReturnValue;
             }
-            functionReturnValue = (PShellItem*)iua(pList, (uint)Index);
+            functionReturnValue = (PShellItem*)GetListItem(pList, (uint)Index);
             return functionReturnValue;
         }
 
         internal static unsafe PShellItem* GetTreeViewShellItem(TGUIProp* e, TLSList* pTVFIDList, int Index)
         {
             PShellItem* functionReturnValue = null;
-            if (pTVFIDList != null && (uint)Index < iub(pTVFIDList))
+            if (pTVFIDList != null && (uint)Index < GetListCount(pTVFIDList))
             {
-                functionReturnValue = (PShellItem*)iua(pTVFIDList, (uint)Index);
+                functionReturnValue = (PShellItem*)GetListItem(pTVFIDList, (uint)Index);
             }
             else
             {
@@ -789,7 +787,7 @@ namespace RalvaRio
             functionReturnValue = null;
 
             Size = GetItemIdListSize(e, IDList);
-            functionReturnValue = (_ITEMIDLIST*)ihv(e,
+            functionReturnValue = (_ITEMIDLIST*)AllocateIDList(e,
                                                   Size);
             if (functionReturnValue != null)
             {
@@ -821,7 +819,7 @@ namespace RalvaRio
 
             Size2 = GetItemIdListSize(e, IDList2);
 
-            functionReturnValue = (_ITEMIDLIST*)ihv(e,
+            functionReturnValue = (_ITEMIDLIST*)AllocateIDList(e,
                                                  Size1 + Size2);
             if (functionReturnValue != null)
             {
@@ -860,4 +858,3 @@ namespace RalvaRio
             return functionReturnValue;
         }
     } // End Module Module1
-}

@@ -48,12 +48,6 @@ public struct TLSErrHandler
 {
 	private long alignment;
 }
-[StructLayout(LayoutKind.Sequential, Size = 8)]
-[DebugInfoInPDB, MiscellaneousBits(65), NativeCppClass]
-public struct TLSStringList
-{
-	private long alignment;
-}
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 [DebugInfoInPDB, MiscellaneousBits(65), NativeCppClass]
 public struct HWND__

@@ -21,7 +21,7 @@ namespace APMService
 		{
 			TfrmDoCaller frmDoCaller = new TfrmDoCaller();
 			frmDoCaller.m_pLSOwner = Program.LSAlloc<TLSOwner>();
-			frmDoCaller.m_pLSUserConfig = Program.LSAlloc<TLSUserConfig>();
+			frmDoCaller.m_pLSUserConfig = Module1.hwl(Program.LSAlloc<TLSUserConfig>());
 			if (!frmDoCaller.LSInitializeComponent())
 			{
 				return null;

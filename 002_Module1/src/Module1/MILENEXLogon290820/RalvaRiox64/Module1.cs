@@ -5,20 +5,6 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    internal static unsafe int IsEqualGUID(_GUID* rguid1, _GUID* rguid2)
-    {
-        int result = default;
-        if (memcmp(rguid1, rguid2, 16ul) == 0)
-        {
-            result = 1;
-        }
-        else
-        {
-            result = 0;
-        }
-        return result;
-    }
-
     internal static unsafe void DestroyExceptionPtr(std.exception_ptr* self)
     {
         __ExceptionPtrDestroy(self);
@@ -570,12 +556,6 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static unsafe sbyte* strrchr(sbyte* _String, int _Ch)
-    {
-        sbyte* result = FindLastChar(_String, _Ch);
-        return result;
-    }
-
     internal static unsafe void DestroyBadAlloc(std.bad_alloc* self)
     {
         DestroyException((std.exception*)self);
@@ -597,22 +577,8 @@ internal unsafe partial class Module1
 
     internal static unsafe TAPMLogonSSO* ConstructLogonSso(TAPMLogonSSO* self)
     {
-        ConstructLogonSsoData((tag_TAPMLogonSSO*)self);
+        InitLogonSsoInt((tag_TAPMLogonSSO*)self);
         return self;
-    }
-
-    internal static unsafe PShellItem* GetShellItem(TGUIProp* self, TLSList* pList, int Index)
-    {
-        PShellItem* result = default;
-        if (pList == null || GetListCount(pList) < (uint)Index)
-        {
-            result = null;
-        }
-        else
-        {
-            result = (PShellItem*)GetListItem(pList, (uint)Index);
-        }
-        return result;
     }
 
     internal static unsafe PShellItem* GetFolderItem(TGUIProp* self, TLSList* pTVFIDList, int Index)
@@ -638,7 +604,7 @@ internal unsafe partial class Module1
             while (*(ushort*)IDList != 0)
             {
                 num += *(ushort*)IDList;
-                IDList = GetNextID(self, IDList);
+                IDList = GetNextItemId(self, IDList);
             }
         }
         return num;
@@ -653,7 +619,7 @@ internal unsafe partial class Module1
             while (*(ushort*)IDList != 0)
             {
                 result = IDList;
-                IDList = GetNextID(self, IDList);
+                IDList = GetNextItemId(self, IDList);
             }
             *(short*)result = 0;
         }
@@ -731,7 +697,7 @@ internal unsafe partial class Module1
                 while (*(byte*)pbResult != 0 && enumerator != null && enumerator.MoveNext())
                 {
                     treeNode = (System.Windows.Forms.TreeNode)enumerator.Current;
-                    CheckTreeNode(self, treeNode, pbResult, pbChecked);
+                    iij(self, treeNode, pbResult, pbChecked);
                 }
             }
             finally
@@ -1056,54 +1022,6 @@ internal unsafe partial class Module1
 
         listViewItem = null;
         return listViewItem;
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool DoExportSettingsXMLInt(sbyte* pXMLCtrlPad, sbyte* pUserName, [MarshalAs(UnmanagedType.U1)] bool bShowGauge, [MarshalAs(UnmanagedType.U1)] bool bDummy, void* pvParam)
-    {
-        bool flag = true;
-        TGUIProp* pGUIProp = (TGUIProp*)pvParam;
-        bool flag2;
-        if (pGUIProp != null)
-        {
-            flag = true;
-            flag2 = true;
-        }
-        else
-        {
-            flag = false;
-            flag2 = false;
-        }
-        if (flag2)
-        {
-            flag = ExportSettingsXml(pGUIProp, pXMLCtrlPad, pUserName, bShowGauge, bDummy);
-        }
-
-        return flag;
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool DoImportSettingsXMLInt(sbyte* pXMLCtrlPad, void* pvParam)
-    {
-        bool flag = true;
-        TGUIProp* pGUIProp = (TGUIProp*)pvParam;
-        bool flag2;
-        if (pGUIProp != null)
-        {
-            flag = true;
-            flag2 = true;
-        }
-        else
-        {
-            flag = false;
-            flag2 = false;
-        }
-        if (flag2)
-        {
-            flag = ImportSettingsXml(pGUIProp, pXMLCtrlPad, false, true, null, false, null, null);
-        }
-
-        return flag;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

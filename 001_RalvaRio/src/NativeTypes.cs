@@ -485,17 +485,19 @@ public struct TLSStringList
 {
 	public TLSList List;
 }
-[StructLayout(LayoutKind.Explicit, Size = 6232)]
+[StructLayout(LayoutKind.Explicit, Size = 6240)]
 [DebugInfoInPDB, MiscellaneousBits(65), NativeCppClass]
-public struct TGUIProp
+public unsafe struct TGUIProp
 {
 	[FieldOffset(467)] public byte bWriteAccess;
 	[FieldOffset(6228)] public int iRegAccess;
+	[FieldOffset(6232)] public TLSOwner* pLSOwner;
 }
 [StructLayout(LayoutKind.Sequential)]
 [DebugInfoInPDB, MiscellaneousBits(65), NativeCppClass]
-public struct TLogonLight
+public unsafe struct TLogonLight
 {
+	public TLSOwner* pLSOwner;
 	public byte bCancel;
 	public byte bTestUser;
 	public int hc_iTestAddExitThreadStatus;

@@ -4,23 +4,60 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Drives the program's forms as a user would: each test gets its own card reader, session log and
 // registry under a fresh temporary folder, and the program's globals as they are at start.
-internal static class Ui
+internal static unsafe class Ui
 {
+	// the machine's registry (HKLM, where the program keeps its settings as admin) of the tests
+	static Ui()
+	{
+		Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "ralvario-test-registry-" + Guid.NewGuid().ToString("N")));
+	}
+
 	internal static string NewSandbox()
 	{
 		string sDir = Path.Combine(Path.GetTempPath(), "ralvario-test-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(sDir);
 		Environment.SetEnvironmentVariable("RALVARIO_CARD_READER", Path.Combine(sDir, "card-reader"));
 		Environment.SetEnvironmentVariable("RALVARIO_SESSION_LOG", Path.Combine(sDir, "session.log"));
+		Environment.SetEnvironmentVariable("RALVARIO_LINK_LOG", Path.Combine(sDir, "links.log"));
+		Registry.LocalMachine.DeleteSubKeyTree(Module1.LS_SETTINGS_KEY, false);
+		Module1.LSWriteSetting(true, "AccountPath", sDir);
 		Module1.g_bCloseApp = false;
 		Module1.g_dwCardStatus = 0U;
 		return sDir;
+	}
+
+	// the module's context as the program makes it, its settings in HKLM, its messages not shown
+	internal static TGUIProp* NewContext()
+	{
+		TGUIProp* pGUIProp = APMService.Program.LSAlloc<TGUIProp>();
+		pGUIProp->pLSOwner = APMService.Program.LSAlloc<TLSOwner>();
+		pGUIProp->pLSOwner->bRegAccessAdm = 1;
+		pGUIProp->pLSOwner->bNoMsgBox = 1;
+		pGUIProp->iRegAccess = 1;
+		pGUIProp->bWriteAccess = 1;
+		return pGUIProp;
+	}
+
+	internal static TLSStringList* NewStringList(params string[] sItems)
+	{
+		TLSStringList* pList = APMService.Program.LSAlloc<TLSStringList>();
+		foreach (string sItem in sItems)
+		{
+			Module1.AddListItem((TLSList*)pList, Module1.LSAnsi(sItem));
+		}
+		return pList;
+	}
+
+	internal static sbyte* Ansi(string sText)
+	{
+		return Module1.LSAnsi(sText);
 	}
 
 	internal static bool Pump(Func<bool> until, int iTimeout = 5000)

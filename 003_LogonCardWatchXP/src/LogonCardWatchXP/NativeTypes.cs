@@ -23,6 +23,7 @@ public struct TLSOwner
 	public byte bRelease;
 	public byte bGUIExist;
 	public byte bLightLogon;
+	public byte bRegAccessAdm;
 }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [DebugInfoInPDB, MiscellaneousBits(65), NativeCppClass]

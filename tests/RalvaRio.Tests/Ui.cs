@@ -30,6 +30,10 @@ internal static unsafe class Ui
 		Module1.LSWriteSetting(true, "AccountPath", sDir);
 		Module1.g_bCloseApp = false;
 		Module1.g_dwCardStatus = 0U;
+		foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+		{
+			form.Dispose();
+		}
 		return sDir;
 	}
 
@@ -69,6 +73,27 @@ internal static unsafe class Ui
 			Thread.Sleep(10);
 		}
 		return until();
+	}
+
+	// answers the next message dialog the action shows with OK, and gives its text
+	internal static string Answer(Action action)
+	{
+		string sText = null;
+		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+		timer.Tick += delegate
+		{
+			Form form = Application.OpenForms["frmLSMessage"];
+			if (form != null && sText == null)
+			{
+				sText = form.Controls.Find("lblMessage", true)[0].Text;
+				((Button)form.Controls.Find("btnOK", true)[0]).PerformClick();
+			}
+		};
+		timer.Start();
+		action();
+		timer.Stop();
+		timer.Dispose();
+		return sText;
 	}
 
 	internal static T Get<T>(object pObject, string sField)

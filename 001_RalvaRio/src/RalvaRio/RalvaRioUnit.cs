@@ -53,7 +53,7 @@ namespace SELVONOR
             {
                 if (m_pLSOwner != null)
                 {
-                    this.m_hWndOldAltGauge = m_pLSOwner->hWndAltGauge.ToInt32();
+                    this.m_hWndOldAltGauge = (HWND__*)m_pLSOwner->hWndAltGauge.ToPointer();
                     m_pLSOwner->hWndAltGauge = this.Handle;
                     m_pLSOwner->hWndParentOrg = m_pLSOwner->hWndAltGauge;
                 }
@@ -62,7 +62,7 @@ namespace SELVONOR
             // Set ParentHWnd
             if (m_pLSOwner != null)
             {
-                m_hWndParent = m_pLSOwner->hWndAppParent.ToInt32();
+                m_hWndParent = (HWND__*)m_pLSOwner->hWndAppParent.ToPointer();
                 m_pLSOwner->hWndAppParent = this.Handle;
             }
 
@@ -152,7 +152,7 @@ namespace SELVONOR
             if ((m_pLSUserConfig->iGUI & XLSUserConfigGUI.XLS_USERCONFIG_GUI_NOT_NETWORK_LINKS) != 0)
             {
                 // WebBrowser
-                bSuccess = Module1.DoExecuteLSInternetLink(m_pLSOwner, 0, true);
+                bSuccess = Module1.DoExecuteLSInternetLink(m_pLSOwner, null, true);
             }
 
             return (bSuccess);

@@ -55,6 +55,22 @@ namespace APMService
 				Module1.g_bCloseApp = true;
 				this.tmrClose.Start();
 			}
+			else if (e.ClickedItem == this.toolStripMenuItemSettings || e.ClickedItem == this.toolStripMenuItemAddAccount)
+			{
+				foreach (Form form in Application.OpenForms)
+				{
+					if (form is SELVONOR.frmRalvaRio)
+					{
+						form.Activate();
+						return;
+					}
+				}
+				SELVONOR.frmRalvaRio frmSettings = Program.LSCreateSettings(this, e.ClickedItem == this.toolStripMenuItemAddAccount);
+				if (frmSettings != null)
+				{
+					frmSettings.Show();
+				}
+			}
 			else if (e.ClickedItem == this.toolStripMenuItemLock)
 			{
 				OsSession.Request("lock");

@@ -143,7 +143,7 @@ internal partial class Module1
 	{
 		X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
 		store.Open(OpenFlags.ReadOnly);
-		X509Certificate2Collection certificates = store.Certificates;
+		X509Certificate2Collection certificates = new X509Certificate2Collection(store.Certificates);
 		store.Close();
 		if (certificates.Count == 0)
 		{

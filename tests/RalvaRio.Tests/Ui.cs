@@ -13,10 +13,11 @@ using Xunit;
 // registry under a fresh temporary folder, and the program's globals as they are at start.
 internal static unsafe class Ui
 {
-	// the machine's registry (HKLM, where the program keeps its settings as admin) of the tests
+	// the machine's registry (HKLM, where the program keeps its settings as admin) and the user's certificate store of the tests
 	static Ui()
 	{
 		Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "ralvario-test-registry-" + Guid.NewGuid().ToString("N")));
+		Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "ralvario-test-config-" + Guid.NewGuid().ToString("N")));
 	}
 
 	internal static string NewSandbox()
@@ -75,17 +76,22 @@ internal static unsafe class Ui
 		return until();
 	}
 
-	// answers the next message dialog the action shows with OK, and gives its text
-	internal static string Answer(Action action)
+	// answers the next dialog sForm that the action shows with OK (bDontShow: "don't show again"), and gives its text
+	internal static string Answer(Action action, string sForm = "frmLSMessage", bool bDontShow = false)
 	{
 		string sText = null;
 		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 		timer.Tick += delegate
 		{
-			Form form = Application.OpenForms["frmLSMessage"];
+			Form form = Application.OpenForms[sForm];
 			if (form != null && sText == null)
 			{
-				sText = form.Controls.Find("lblMessage", true)[0].Text;
+				Control[] labels = form.Controls.Find("lblMessage", true);
+				sText = labels.Length != 0 ? labels[0].Text : form.Text;
+				if (bDontShow)
+				{
+					((CheckBox)form.Controls.Find("chkDontShow", true)[0]).Checked = true;
+				}
 				((Button)form.Controls.Find("btnOK", true)[0]).PerformClick();
 			}
 		};

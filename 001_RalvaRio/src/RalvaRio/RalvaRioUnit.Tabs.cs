@@ -49,21 +49,11 @@ namespace SELVONOR
         }
 
         /// <summary>
-        /// The messages the program sends the dialog: a saved setting (reload the page), close
+        /// The messages the program sends the dialog: close
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
         public bool OnMsgApp(Message m)
         {
-            if ((uint)m.Msg == Module1.WM_LS_NOTIFY)
-            {
-                if (m_bOnMsgUpdate == false)
-                {
-                    m_bOnMsgUpdate = true;
-                    DoLSUpdate();
-                    m_bOnMsgUpdate = false;
-                }
-                return (true);
-            }
             if ((uint)m.Msg == Module1.WM_LS_CLOSEAPP)
             {
                 OnCloseApp();
@@ -119,7 +109,7 @@ namespace SELVONOR
             this.pnlMain.Enabled = false;
             this.pnlLeft.Enabled = false;
             m_bCallAsAdminInt = true;
-            OsSession.Request("runas \"" + Application.ExecutablePath + "\" " + APMService.Program.LS_ARG_SETTINGS);
+            OsSession.Request("runas \"" + typeof(frmRalvaRio).Assembly.Location + "\" " + APMService.Program.LS_ARG_SETTINGS);
             m_bCallAsAdminInt = false;
             this.pnlMain.Enabled = true;
             this.pnlLeft.Enabled = true;
@@ -134,10 +124,7 @@ namespace SELVONOR
             if (sText.Length == 0)
                 return;
 
-            IntPtr pText = Marshal.StringToHGlobalAnsi(sText);
-            TreeNode pCurNode = (m_bOnFindNode && (m_iCurFoundNode >= 0)) ? m_pFoundNodes[m_iCurFoundNode] : null;
-            IntPtr pCurText = Marshal.StringToHGlobalAnsi((pCurNode != null) ? pCurNode.Text : "");
-            if ((pCurNode != null) && (pCurNode.TreeView == this.tvLogonAccounts) && Module1.DoLSCheckText((sbyte*)pCurText, (sbyte*)pText, 0, false, false))
+            if (m_bOnFindNode && (sText == m_sFindText))
             {
                 // Next
                 m_iCurFoundNode++;
@@ -147,11 +134,12 @@ namespace SELVONOR
             else
             {
                 // New search
+                IntPtr pText = Marshal.StringToHGlobalAnsi(sText);
                 CallFindRecursiveAccounts(this.tvLogonAccounts, (sbyte*)pText, null);
+                Marshal.FreeHGlobal(pText);
                 m_bOnFindNode = (m_iCurFoundNode != -1);
+                m_sFindText = sText;
             }
-            Marshal.FreeHGlobal(pCurText);
-            Marshal.FreeHGlobal(pText);
 
             if (m_bOnFindNode)
             {
@@ -159,6 +147,8 @@ namespace SELVONOR
                 this.tvLogonAccounts.SelectedNode.EnsureVisible();
             }
         }
+
+        private string m_sFindText;
 
         /// <summary>
         /// Files dropped on the dialog

@@ -89,6 +89,7 @@ namespace SELVONOR {
             this.toolStripButtonCollapse = new ToolStripButton { Name = "toolStripButtonCollapse", Text = "Collapse all" };
             this.toolStripSeparator1 = new ToolStripSeparator { Name = "toolStripSeparator1" };
             this.toolStripSearchBox = new ToolStripTextBox { Name = "toolStripSearchBox" };
+            this.toolStripSearchBox.TextBox.MinimumSize = new Size(120, 0);
             this.toolStripButtonSearchAccount = new ToolStripButton { Name = "toolStripButtonSearchAccount", Text = "Search" };
             this.toolStripSeparator2 = new ToolStripSeparator { Name = "toolStripSeparator2" };
             this.toolStripButtonDeleteSelAccounts = new ToolStripButton { Name = "toolStripButtonDeleteSelAccounts", Text = "Delete" };
@@ -283,6 +284,23 @@ namespace SELVONOR {
             this.DragDrop += new DragEventHandler(this.frmRalvaRio_DragDrop);
             this.ResumeLayout(false);
             this.PerformLayout();
+        }
+
+        /// <summary>
+        /// Frees the components and every page, also the pages tabSettings does not show now.
+        /// </summary>
+        protected override void Dispose(bool disposing) {
+            if (disposing) {
+                if (this.components != null) {
+                    this.components.Dispose();
+                }
+                foreach (TabPage page in new TabPage[] { this.tabLogon, this.tabLogon1, this.tabLogon2, this.tabLogon3, this.tabAdmin, this.tabAdmin1, this.tabAllgemein, this.tabAllgemein1, this.tsExecuteAsAdmin, this.tsODBC, this.tabHMR }) {
+                    if (page != null) {
+                        page.Dispose();
+                    }
+                }
+            }
+            base.Dispose(disposing);
         }
 
         private RichTextBox LSNewInfo(string sName, string sText) {

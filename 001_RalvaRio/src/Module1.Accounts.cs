@@ -22,7 +22,7 @@ internal partial class Module1
 
 	internal static unsafe string LSGetAccountPath(TLSOwner* pLSOwner)
 	{
-		string sPath = (string)LSReadSetting(pLSOwner != null && pLSOwner->bRegAccessAdm != 0, "AccountPath", "");
+		string sPath = (string)LSReadSetting(LSRegAdmin(pLSOwner), "AccountPath", "");
 		return sPath.Length != 0 ? sPath : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SELVONOR", "RalvaRio");
 	}
 

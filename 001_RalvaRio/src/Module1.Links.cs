@@ -142,7 +142,7 @@ internal partial class Module1
 	// tells the user: a dialog "frmLSMessage"; a message with an id can be answered "don't show again"
 	internal static unsafe void LSShowMessage(TLSOwner* pLSOwner, uint dwMsgID, string sText)
 	{
-		bool bAdmin = pLSOwner != null && pLSOwner->bRegAccessAdm != 0;
+		bool bAdmin = LSRegAdmin(pLSOwner);
 		if (pLSOwner != null && pLSOwner->bNoMsgBox != 0)
 		{
 			return;
@@ -235,7 +235,7 @@ internal partial class Module1
 
 	internal static unsafe bool LSCheckUpdate(TLSOwner* pLSOwner, bool bShowAll)
 	{
-		string sUrl = (string)LSReadSetting(pLSOwner != null && pLSOwner->bRegAccessAdm != 0, "UpdateURL", "");
+		string sUrl = (string)LSReadSetting(LSRegAdmin(pLSOwner), "UpdateURL", "");
 		Version versionOnline = null;
 		try
 		{

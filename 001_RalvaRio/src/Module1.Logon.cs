@@ -32,18 +32,18 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool XLS_GetServerInstalled(TLSOwner* pLSOwner, uint dwOption)
 	{
-		return (int)LSReadSetting(pLSOwner != null && pLSOwner->bRegAccessAdm != 0, "ServerInstalled", 0) != 0;
+		return (int)LSReadSetting(LSRegAdmin(pLSOwner), "ServerInstalled", 0) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool LogonGetSingleMode(TLSOwner* pLSOwner)
 	{
-		return (int)LSReadSetting(pLSOwner != null && pLSOwner->bRegAccessAdm != 0, "SingleMode", 0) != 0;
+		return (int)LSReadSetting(LSRegAdmin(pLSOwner), "SingleMode", 0) != 0;
 	}
 
 	internal static unsafe void LogonSetSingleMode(TLSOwner* pLSOwner, int iSingleMode)
 	{
-		LSWriteSetting(pLSOwner != null && pLSOwner->bRegAccessAdm != 0, "SingleMode", iSingleMode);
+		LSWriteSetting(LSRegAdmin(pLSOwner), "SingleMode", iSingleMode);
 	}
 
 	// clears the stored "don't show again" answers

@@ -10,6 +10,12 @@ internal partial class Module1
 	internal const string LS_SETTINGS_KEY = @"Software\SELVONOR\RalvaRio";
 	internal const int LS_MAX_JOB = 4096;
 
+	// the settings of the owner: those of the machine when it runs as admin
+	internal static unsafe bool LSRegAdmin(TLSOwner* pLSOwner)
+	{
+		return pLSOwner != null && pLSOwner->bRegAccessAdm != 0;
+	}
+
 	internal static RegistryKey LSOpenSettings(bool bAdmin, bool bWrite)
 	{
 		RegistryKey rootKey = bAdmin ? Registry.LocalMachine : Registry.CurrentUser;

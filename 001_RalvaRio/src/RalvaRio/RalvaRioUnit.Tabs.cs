@@ -18,7 +18,7 @@ namespace SELVONOR
 
         private unsafe bool RegAdmin
         {
-            get { return (m_pLSOwner != null) && (m_pLSOwner->bRegAccessAdm != 0); }
+            get { return Module1.LSRegAdmin(m_pLSOwner); }
         }
 
         /// <summary>

@@ -106,7 +106,7 @@ internal partial class Module1
 
 	internal static unsafe ulong* GetSizeMutable(StringBase* self)
 	{
-		return (ulong*)((byte*)self + 16);
+		return GetSize(self);
 	}
 
 	internal static unsafe ulong* GetCapacity(StringBase* self)
@@ -171,12 +171,12 @@ internal partial class Module1
 
 	internal static unsafe void icj(std.bu* @this)
 	{
-		throw new ArgumentException("string too long");
+		ThrowLengthError((StringStorage*)@this);
 	}
 
 	internal static unsafe void icp(std.bu* @this)
 	{
-		throw new ArgumentOutOfRangeException("_Off", "invalid string position");
+		ThrowOutOfRange((StringStorage*)@this);
 	}
 
 	internal static unsafe void icq(std.bu* @this, uint _Newsize, uint _Oldsize)

@@ -23,7 +23,7 @@ public unsafe class DialogJobTests
 		return sStore;
 	}
 
-	private static TreeView Accounts_(frmRalvaRio frm)
+	private static TreeView AccountsTree(frmRalvaRio frm)
 	{
 		return Ui.Get<TreeView>(frm, "tvLogonAccounts");
 	}
@@ -46,7 +46,7 @@ public unsafe class DialogJobTests
 		WriteAccounts(Ui.NewSandbox());
 		TfrmDoCaller tray = DialogTests.StartTray();
 		frmRalvaRio frm = DialogTests.Open(tray, "toolStripMenuItemAddAccount");
-		TreeView tv = Accounts_(frm);
+		TreeView tv = AccountsTree(frm);
 		Assert.Equal(new[] { "anna", "annika", "bert" }, Names(tv));
 		Ui.Get<ToolStripButton>(frm, "toolStripButtonCollapse").PerformClick();
 		Assert.False(tv.Nodes[0].IsExpanded);
@@ -77,7 +77,7 @@ public unsafe class DialogJobTests
 		string sStore = WriteAccounts(Ui.NewSandbox());
 		TfrmDoCaller tray = DialogTests.StartTray();
 		frmRalvaRio frm = DialogTests.Open(tray, "toolStripMenuItemAddAccount");
-		TreeView tv = Accounts_(frm);
+		TreeView tv = AccountsTree(frm);
 		tv.SelectedNode = tv.Nodes[0].Nodes[1];
 		Ui.Get<ToolStripButton>(frm, "toolStripButtonReactivateSelAccounts").PerformClick();
 		Assert.Contains("User=\"annika\" Domain=\"CORP\" Alias=\"\" CardID=\"12\" Client=\"South\" Type=\"2\" Active=\"1\"", File.ReadAllText(sStore));
@@ -102,7 +102,7 @@ public unsafe class DialogJobTests
 		DataObject data = new DataObject(DataFormats.FileDrop, new[] { Path.Combine(sDir, "dora.xml"), Path.Combine(sDir, "notes.txt") });
 		string sText = Ui.Answer(() => Ui.Call(frm, "OnDragDrop", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy)));
 		Assert.Contains("notes.txt", sText);
-		Assert.Equal(new[] { "anna", "annika", "bert", "dora" }, Names(Accounts_(frm)));
+		Assert.Equal(new[] { "anna", "annika", "bert", "dora" }, Names(AccountsTree(frm)));
 		DialogTests.Close(tray, frm);
 	}
 
@@ -140,7 +140,7 @@ public unsafe class DialogJobTests
 		Assert.Contains("Put a card", Ui.Answer(() => tbLogonInitCard.PerformClick()));
 		File.WriteAllText(Path.Combine(sDir, "card-reader"), "4711");
 		tbLogonInitCard.PerformClick();
-		Assert.Equal(new[] { Environment.UserName }, Names(Accounts_(frm)));
+		Assert.Equal(new[] { Environment.UserName }, Names(AccountsTree(frm)));
 		Assert.Contains("CardID=\"4711\"", File.ReadAllText(Path.Combine(sDir, "LogonAccounts.xml")));
 
 		Assert.Contains("no certificate", Ui.Answer(() => Ui.Get<ToolStripButton>(frm, "tbLogonCert").PerformClick()));

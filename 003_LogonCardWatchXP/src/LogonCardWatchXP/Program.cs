@@ -49,7 +49,7 @@ namespace APMService
 		internal static unsafe frmRalvaRio LSCreateSettings(TfrmDoCaller frmDoCaller, bool bAddAccount)
 		{
 			TLSOwner* pLSOwner = frmDoCaller.m_pLSOwner;
-			bool bAdmin = pLSOwner->bRegAccessAdm != 0;
+			bool bAdmin = Module1.LSRegAdmin(pLSOwner);
 			frmRalvaRio frmSettings = new frmRalvaRio();
 			frmSettings.m_pLSOwner = pLSOwner;
 			frmSettings.m_pLSUserConfig = frmDoCaller.m_pLSUserConfig;

@@ -160,6 +160,9 @@ public unsafe class DialogJobTests
 		Assert.Contains("Single mode: on", sStatus);
 		Assert.Contains("Logon certificate: " + certificate.Thumbprint, sStatus);
 		Assert.False(Ui.Get<Button>(frm, "btnLogonStatus").Visible);
+		tbLogonInitCard.PerformClick();
+		Assert.True(Ui.Get<Button>(frm, "btnLogonStatus").Visible);
+		Assert.Equal("Logon status", Ui.Get<Button>(frm, "btnLogonStatus").Text);
 		DialogTests.Close(tray, frm);
 	}
 
@@ -191,6 +194,13 @@ public unsafe class DialogJobTests
 		frm.m_bIsUserWithAdminrightsActive = true;
 		chkLogonSyncActive.Checked = true;
 		Assert.True(edtUserServiceDom.Enabled && !edtUserServiceDom.ReadOnly);
+		Assert.True(edtUserServiceDom.Focus());
+		edtUserServiceDom.Text = "corp.example";
+		Assert.True(Ui.Get<TextBox>(frm, "edtSyncServer").Focus());
+		Assert.True(chkLogonSyncActive.Checked);
+		Assert.Equal("corp.example", edtUserServiceDom.Text);
+		Assert.Equal("corp.example", (string)Module1.LSReadSetting(true, "UserServiceDomain", ""));
+		Assert.Equal(1, (int)Module1.LSReadSetting(true, "SyncActive", 0));
 		chkLogonSyncActive.Checked = false;
 		frm.m_bIsUserWithAdminrightsActive = false;
 		chkLogonSyncActive.Checked = true;
@@ -210,6 +220,7 @@ public unsafe class DialogJobTests
 		Assert.False(btnApply.Enabled);
 		Ui.Get<TextBox>(frm, "txtODBCSQLQuery").Text = "SELECT name, card FROM staff";
 		Assert.True(btnApply.Enabled);
+		Assert.True(btnApply.Focus());
 		btnApply.PerformClick();
 		Assert.False(btnApply.Enabled);
 		Assert.Equal("SELECT name, card FROM staff", (string)Module1.LSReadSetting(true, "ODBCQuery", ""));
@@ -226,6 +237,7 @@ public unsafe class DialogJobTests
 		DialogTests.Select(frm, "tabHMR");
 		ComboBox cmbHMRSrcClient = Ui.Get<ComboBox>(frm, "cmbHMRSrcClient");
 		Assert.Equal(new[] { "", "North", "South" }, cmbHMRSrcClient.Items.Cast<string>());
+		Assert.True(cmbHMRSrcClient.Focus());
 		cmbHMRSrcClient.SelectedItem = "South";
 		Assert.Equal("South", (string)Module1.LSReadSetting(true, "HMRSourceClient", ""));
 		Assert.Equal(new[] { "annika", "bert" }, Ui.Get<TreeView>(frm, "tvClientMgmt").Nodes.Cast<TreeNode>().Select(n => n.Text));

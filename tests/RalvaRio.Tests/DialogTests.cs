@@ -177,17 +177,18 @@ public unsafe class DialogTests
 	public void UpdateReadsThePageAgain()
 	{
 		Ui.NewSandbox();
+		Module1.LSWriteSetting(true, "ShowODBC", 1);
 		TfrmDoCaller tray = StartTray();
 		frmRalvaRio frm = Open(tray);
-		Select(frm, "tabLogon3");
-		Module1.LSWriteSetting(true, "LogonJob", "/usr/bin/changed-outside");
+		Select(frm, "tsODBC");
+		TextBox txtODBCDataSrc = Ui.Get<TextBox>(frm, "txtODBCDataSrc");
+		Assert.True(txtODBCDataSrc.Focus());
+		txtODBCDataSrc.Text = "staff";
+		Assert.True(Ui.Get<Button>(frm, "btnUebernehmenODBC").Enabled);
 		Ui.Get<ToolStripButton>(frm, "tbbtnUpdate").PerformClick();
-		Assert.Equal("/usr/bin/changed-outside", Ui.Get<TextBox>(frm, "edtLogonJob").Text);
-
-		Select(frm, "tabAdmin1");
-		Module1.LSWriteSetting(true, "SyncServer", "changed.example");
-		Ui.Call(Ui.Get<TextBox>(frm, "edtUserServiceDom"), "OnLeave", EventArgs.Empty);
-		Assert.Equal("changed.example", Ui.Get<TextBox>(frm, "edtSyncServer").Text);
+		Assert.False(Ui.Get<Button>(frm, "btnUebernehmenODBC").Enabled);
+		Assert.Equal("staff", txtODBCDataSrc.Text);
+		Assert.Equal("staff", (string)Module1.LSReadSetting(true, "ODBCDataSource", ""));
 		Close(tray, frm);
 	}
 

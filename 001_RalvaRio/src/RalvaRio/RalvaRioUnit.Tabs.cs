@@ -16,6 +16,11 @@ namespace SELVONOR
         /// </summary>
         public const uint LS_SHOW_ACCOUNTS = 0x1;
 
+        /// <summary>
+        /// btnLogonStatus: its caption while no status is pending
+        /// </summary>
+        private const string LS_TXT_LOGON_STATUS = "Logon status";
+
         private unsafe bool RegAdmin
         {
             get { return Module1.LSRegAdmin(m_pLSOwner); }
@@ -63,13 +68,16 @@ namespace SELVONOR
         }
 
         /// <summary>
-        /// Update: the page shown is read again
+        /// Update: the page shown is saved, with what the user entered, and read again
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
         public bool DoLSUpdate()
         {
             if ((tvProp != null) && (tvProp.SelectedNode != null))
+            {
+                DoSaveTabToReg((TabPage)tvProp.SelectedNode.Tag);
                 return DoReadTabFromReg((TabPage)tvProp.SelectedNode.Tag);
+            }
             return (true);
         }
 
@@ -188,6 +196,7 @@ namespace SELVONOR
             // Reader, Encryption
             this.toolStripComboBoxLogonReader.SelectedIndex = (int)Module1.LSReadSetting(RegAdmin, "CardReader", 1);
             this.toolStripComboBoxLogonEnc.SelectedIndex = (int)Module1.LSReadSetting(RegAdmin, "Encryption", 0);
+            this.btnLogonStatus.Text = LS_TXT_LOGON_STATUS;
             this.btnLogonStatus.Visible = true;
 
             // Logon jobs

@@ -811,6 +811,10 @@ namespace SELVONOR
             // Update
             this.tbbtnUpdate.Visible = true;
 
+            // The pages are taken out below (a main page, or one not shown): the focus leaves them first (Mono's TabControl fails otherwise)
+            if (this.tabSettings.ContainsFocus && ((DoFindNode(this.tvProp, pTabPage, null)?.Parent == null) || !this.tabSettings.TabPages.Contains(pTabPage)))
+                this.tvProp.Focus();
+
             // Tab-Selection
             if (pTabPage != null)
                 bSuccess = true;

@@ -128,7 +128,7 @@ namespace SELVONOR {
             this.toolStripComboBoxLogonEnc = new ToolStripComboBox { Name = "toolStripComboBoxLogonEnc", DropDownStyle = ComboBoxStyle.DropDownList };
             this.toolStripComboBoxLogonEnc.Items.AddRange(new object[] { "AES-256", "AES-128", "3DES" });
             this.toolStripLogon2.Items.AddRange(new ToolStripItem[] { this.tbLogonInitCard, this.tbLogonCert, this.toolStripSeparator12, this.tbResetMessagesLogon, this.toolStripSeparator13, this.toolStripComboBoxLogonReader, this.toolStripSeparator14, this.toolStripComboBoxLogonEnc });
-            this.btnLogonStatus = new Button { Name = "btnLogonStatus", Text = "Logon status", Dock = DockStyle.Top };
+            this.btnLogonStatus = new Button { Name = "btnLogonStatus", Text = LS_TXT_LOGON_STATUS, Dock = DockStyle.Top };
             this.tvLogonStatus = new TreeView { Name = "tvLogonStatus", Dock = DockStyle.Fill };
             this.tabLogon2.Controls.AddRange(new Control[] { this.tvLogonStatus, this.btnLogonStatus, this.toolStripLogon2 });
             this.tbLogonInitCard.Click += new System.EventHandler(this.tbLogonInitCard_Click);

@@ -71,6 +71,15 @@ public unsafe class ModuleTests
 	}
 
 	[Fact]
+	public void CertInfoRecordKeepsItsPinInfoInitialised()
+	{
+		byte* p = (byte*)Module1.malloc(2697UL);
+		Module1.InitCertInfoRec((TCertInfoRec*)p);
+		Assert.Equal(401, *(int*)(p + 520));
+		Module1.free(p);
+	}
+
+	[Fact]
 	public void LicenceStaysRefused()
 	{
 		TGUIProp* pGUIProp = Ui.NewContext();

@@ -254,7 +254,7 @@ using System.Windows.Forms.VisualStyles;
             *(int*)p = 0;
             memset(p + 4, 0, 257u);
             memset(p + 261, 0, 257u);
-            memset(p + 520, 0, 1056u);
+            InitPinInfo((CERT_LS_PINFO*)(p + 520), null);
             memset(p + 1576, 0, 8u);
             memset(p + 1584, 0, 8u);
             *(int*)(p + 1592) = 0;
@@ -716,7 +716,7 @@ using System.Windows.Forms.VisualStyles;
         internal static unsafe PShellItem* GetShellItem(TGUIProp* e, TLSList* pList, int Index)
         {
             PShellItem* functionReturnValue = null;
-            if (pList == null || GetListCount(pList) < (uint)Index)
+            if (pList == null || GetListCount(pList) <= (uint)Index)
             {
                 functionReturnValue = null;
                 return functionReturnValue;

@@ -1,6 +1,6 @@
-// Stand-in for the OS session (Win32 LockWorkStation, ExitWindowsEx, ShellExecute "runas"):
+// Stand-in for the OS session (Win32 LockWorkStation, ExitWindowsEx, ShellExecute "runas", starting as the plain user):
 // each request is appended as one line to the file named by $RALVARIO_SESSION_LOG
-// (standard output when unset). Nothing is ever locked, logged off, shut down or elevated.
+// (standard output when unset). Nothing is ever locked, logged off, shut down, elevated or started.
 using System;
 using System.IO;
 

@@ -178,6 +178,10 @@ public unsafe class DialogJobTests
 		Assert.StartsWith("runas \"", sRequests[0]);
 		Assert.EndsWith("RalvaRio.exe\" /settings", sRequests[0]);
 		Assert.True(Ui.Get<Panel>(frm, "pnlMain").Enabled && Ui.Get<Panel>(frm, "pnlLeft").Enabled);
+		ToolStripButton tbbtnRunAsUser = Ui.Get<ToolStripButton>(frm, "tbbtnRunAsUser");
+		Assert.True(tbbtnRunAsUser.Visible);
+		tbbtnRunAsUser.PerformClick();
+		Assert.Equal("runasuser" + sRequests[0].Substring("runas".Length), File.ReadAllLines(sLog)[1]);
 		DialogTests.Close(tray, frm);
 	}
 

@@ -124,6 +124,14 @@ namespace SELVONOR
         }
 
         /// <summary>
+        /// Run as user: the dialog is started again as the plain user
+        /// </summary>
+        private void tbbtnRunAsUser_Click(object sender, EventArgs e)
+        {
+            OsSession.Request("runasuser \"" + typeof(frmRalvaRio).Assembly.Location + "\" " + APMService.Program.LS_ARG_SETTINGS);
+        }
+
+        /// <summary>
         /// Search: selects the first account that matches, the next one when asked again
         /// </summary>
         private unsafe void toolStripButtonSearchAccount_Click(object sender, EventArgs e)

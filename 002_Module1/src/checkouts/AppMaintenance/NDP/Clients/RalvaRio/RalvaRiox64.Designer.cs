@@ -52,6 +52,7 @@ namespace SELVONOR {
             this.btnReg.Click += new System.EventHandler(this.btnReg_Click);
             this.tbbtnUpdate.Click += new System.EventHandler(this.tbbtnUpdate_Click);
             this.tbbtnRunAsAdmin.Click += new System.EventHandler(this.tbbtnRunAsAdmin_Click);
+            this.tbbtnRunAsUser.Click += new System.EventHandler(this.tbbtnRunAsUser_Click);
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             this.btnMaximize.Click += new System.EventHandler(this.btnMaximize_Click);
             this.btnMinimize.Click += new System.EventHandler(this.btnMinimize_Click);

@@ -525,6 +525,58 @@ internal enum TLSDropEffect
 {
 }
 
+// the native types that the tray form TfrmDoCaller holds pointers to
+[StructLayout(LayoutKind.Sequential, Size = 732)]
+[DebugInfoInPDB, MiscellaneousBits(65), NativeCppClass]
+public struct TLSUserConfig
+{
+	public byte bStandalone;
+	public int iGUI;
+}
+[StructLayout(LayoutKind.Sequential)]
+[DebugInfoInPDB, MiscellaneousBits(65), NativeCppClass]
+public struct TLSOwner
+{
+	public IntPtr hWndAltGauge;
+	public IntPtr hWndAppParent;
+	public IntPtr hWndParentOrg;
+	public byte bNoMsgBox;
+	public byte bRelease;
+	public byte bGUIExist;
+	public byte bLightLogon;
+	public byte bRegAccessAdm;
+}
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[DebugInfoInPDB, MiscellaneousBits(65), NativeCppClass]
+public struct TLSMailGUI
+{
+	private long alignment;
+}
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[DebugInfoInPDB, MiscellaneousBits(65), NativeCppClass]
+public struct TLSTools
+{
+	private long alignment;
+}
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[DebugInfoInPDB, MiscellaneousBits(65), NativeCppClass]
+public struct TZenritorTools
+{
+	private long alignment;
+}
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[DebugInfoInPDB, MiscellaneousBits(65), NativeCppClass]
+public struct TLSErrHandler
+{
+	private long alignment;
+}
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[DebugInfoInPDB, MiscellaneousBits(65), NativeCppClass]
+public struct HWND__
+{
+	private int alignment;
+}
+
 namespace std
 {
 	[StructLayout(LayoutKind.Sequential, Size = 16)]

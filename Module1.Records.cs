@@ -9,8 +9,6 @@ using System.Resources;
 
 using Microsoft.Win32;
 
-using CG.Animation;
-
 using System.Drawing.Imaging;
 using System.Data.SqlClient;
 using System.Windows.Forms.VisualStyles;

@@ -6,8 +6,6 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using CG.Animation;
-
 internal static partial class Module1
 {
     internal static unsafe void iih(TGUIProp* e, TreeView treeView, TLSList* pLSList, uint dwType, [MarshalAs(UnmanagedType.U1)] bool bOwnAlloc)

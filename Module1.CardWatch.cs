@@ -22,7 +22,7 @@ internal partial class Module1
 	}
 
 	// pause that keeps the message loop running
-	internal static void aun(uint dwMilliseconds)
+	internal static void EasyCustomSleep(uint dwMilliseconds)
 	{
 		Stopwatch stopwatch = Stopwatch.StartNew();
 		do
@@ -33,12 +33,12 @@ internal partial class Module1
 		while (stopwatch.ElapsedMilliseconds < dwMilliseconds);
 	}
 
-	internal static unsafe void aoy(NativeAssignHelper* target, NativeAssignHelper* source)
+	internal static unsafe void AssignFrom(NativeAssignHelper* target, NativeAssignHelper* source)
 	{
 		*target = *source;
 	}
 
-	internal static unsafe void arz(NativeCopyHelper* target, NativeCopyHelper* source)
+	internal static unsafe void CopyFrom(NativeCopyHelper* target, NativeCopyHelper* source)
 	{
 		*target = *source;
 	}

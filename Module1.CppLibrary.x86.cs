@@ -19,7 +19,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe TLSUserConfig* hwl(TLSUserConfig* target)
+    internal static unsafe TLSUserConfig* InitUserConfig(TLSUserConfig* target)
     {
         *((sbyte*)target + 1 * 0) = 0;
         *((int*)((sbyte*)target + 36)) = 0;

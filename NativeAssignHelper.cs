@@ -9,6 +9,6 @@ internal struct NativeAssignHelper
 	[SpecialName]
 	public unsafe static void AssignFrom(NativeAssignHelper* target, NativeAssignHelper* source)
 	{
-		Module1.aoy(target, source);
+		Module1.AssignFrom(target, source);
 	}
 }

@@ -9,6 +9,6 @@ internal struct NativeCopyHelper
 	[SpecialName]
 	public unsafe static void CopyFrom(NativeCopyHelper* target, NativeCopyHelper* source)
 	{
-		Module1.arz(target, source);
+		Module1.CopyFrom(target, source);
 	}
 }

@@ -36,7 +36,7 @@ namespace APMService
 			frmDoCaller.m_pLSOwner = Program.LSAlloc<TLSOwner>();
 			frmDoCaller.m_bRegAccessAdm = Module1.DoLSRegIsAdmin(frmDoCaller.m_pLSOwner);
 			frmDoCaller.m_pLSOwner->bRegAccessAdm = (byte)(frmDoCaller.m_bRegAccessAdm ? 1 : 0);
-			frmDoCaller.m_pLSUserConfig = Module1.hwl(Program.LSAlloc<TLSUserConfig>());
+			frmDoCaller.m_pLSUserConfig = Module1.InitUserConfig(Program.LSAlloc<TLSUserConfig>());
 			if (!frmDoCaller.LSInitializeComponent())
 			{
 				return null;

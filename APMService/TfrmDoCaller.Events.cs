@@ -112,7 +112,7 @@ namespace APMService
 			return false;
 		}
 
-		private void bdc()
+		private void DisposeComponents()
 		{
 			if (this.components != null)
 			{

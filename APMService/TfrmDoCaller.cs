@@ -231,7 +231,7 @@ namespace APMService
 				try
 				{
 					this.CallerTray.Icon = icon;
-					Module1.aun(100U);
+					Module1.EasyCustomSleep(100U);
 				}
 				catch
 				{
@@ -281,7 +281,7 @@ namespace APMService
 				{
 					this.CallerTray.Visible = false;
 				}
-				Module1.aun(500U);
+				Module1.EasyCustomSleep(500U);
 			}
 			this.tmrOnCardInsert.Enabled = !Module1.g_bCloseApp;
 		}
@@ -289,7 +289,7 @@ namespace APMService
 		private void contextMenuStrip_MouseLeave(object sender, EventArgs e)
 		{
 			this.contextMenuStrip.Close();
-			Module1.aun(100U);
+			Module1.EasyCustomSleep(100U);
 		}
 
 		private void TfrmDoCaller_Load(object sender, EventArgs e)
@@ -311,7 +311,7 @@ namespace APMService
 			{
 				try
 				{
-					this.bdc();
+					this.DisposeComponents();
 				}
 				finally
 				{

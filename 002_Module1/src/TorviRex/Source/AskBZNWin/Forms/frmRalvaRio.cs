@@ -140,7 +140,7 @@ namespace SELVONOR
       if (Module1.LogonResetAllMessages(m_pGUIProp, true))
       {
         //simply process messages and return
-        Module1.aun(500);
+        Module1.EasyCustomSleep(500);
       }
       
       //reenable
@@ -156,7 +156,7 @@ namespace SELVONOR
       if (Module1.LogonInitCard(m_pGUIProp))
       {
         DoReadTabLogon(tabLogon1, false);
-        Module1.aun(250);
+        Module1.EasyCustomSleep(250);
       }
 
       tbLogonInitCard.Enabled = true;

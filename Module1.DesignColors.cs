@@ -94,7 +94,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ifs(APMGUIDesign* e, Panel ths, uint dwOption, Color def, [MarshalAs(UnmanagedType.U1)] bool bShowBorder)
+	internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, Panel ths, uint dwOption, Color def, [MarshalAs(UnmanagedType.U1)] bool bShowBorder)
 	{
 		bool flag = true;
 		if (ths != null)
@@ -142,7 +142,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ifs(APMGUIDesign* e, GroupBox ths, uint dwOption, Color def)
+	internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, GroupBox ths, uint dwOption, Color def)
 	{
 		bool flag = true;
 		if (ths != null)
@@ -186,7 +186,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ifs(APMGUIDesign* e, Form ths, uint dwOption, Color def)
+	internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, Form ths, uint dwOption, Color def)
 	{
 		bool flag = true;
 		if (ths != null)
@@ -230,7 +230,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ifs(APMGUIDesign* e, Button ths, uint dwOption, Color def)
+	internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, Button ths, uint dwOption, Color def)
 	{
 		bool flag = true;
 		if (ths != null)
@@ -285,7 +285,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ifs(APMGUIDesign* e, ToolStripButton ths, uint dwOption, Color def)
+	internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, ToolStripButton ths, uint dwOption, Color def)
 	{
 		bool flag = true;
 		if (ths != null)
@@ -330,7 +330,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ifs(APMGUIDesign* e, ToolStripComboBox ths, uint dwOption, Color def)
+	internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, ToolStripComboBox ths, uint dwOption, Color def)
 	{
 		bool flag = true;
 		if (ths != null)
@@ -374,7 +374,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ifs(APMGUIDesign* e, ToolStripTextBox ths, uint dwOption, Color def)
+	internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, ToolStripTextBox ths, uint dwOption, Color def)
 	{
 		bool flag = true;
 		if (ths != null)
@@ -430,7 +430,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ifs(APMGUIDesign* e, TextBox ths, uint dwOption, Color def)
+	internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, TextBox ths, uint dwOption, Color def)
 	{
 		bool flag = true;
 		if (ths != null)
@@ -486,7 +486,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ifs(APMGUIDesign* e, RichTextBox ths, uint dwOption, Color def, [MarshalAs(UnmanagedType.U1)] bool bShowDisabled)
+	internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, RichTextBox ths, uint dwOption, Color def, [MarshalAs(UnmanagedType.U1)] bool bShowDisabled)
 	{
 		bool flag = true;
 		if (ths != null)
@@ -545,7 +545,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ifs(APMGUIDesign* e, LinkLabel ths, uint dwOption, Color def)
+	internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, LinkLabel ths, uint dwOption, Color def)
 	{
 		bool flag = true;
 		if (ths != null)
@@ -593,7 +593,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ifs(APMGUIDesign* e, Label ths, uint dwOption, Color def)
+	internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, Label ths, uint dwOption, Color def)
 	{
 		bool flag = true;
 		if (ths != null)
@@ -638,7 +638,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ifs(APMGUIDesign* e, ComboBox ths, uint dwOption, Color def)
+	internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, ComboBox ths, uint dwOption, Color def)
 	{
 		bool flag = true;
 		if (ths != null)
@@ -682,7 +682,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ifs(APMGUIDesign* e, ToolStrip ths, uint dwOption, Color defBack, Color defFore)
+	internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, ToolStrip ths, uint dwOption, Color defBack, Color defFore)
 	{
 		bool flag = true;
 		if (ths != null)
@@ -730,7 +730,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ifs(APMGUIDesign* e, ToolStripLabel ths, uint dwOption, Color def)
+	internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, ToolStripLabel ths, uint dwOption, Color def)
 	{
 		bool flag = true;
 		if (ths != null)
@@ -778,7 +778,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ifs(APMGUIDesign* e, ToolStripDropDownButton ths, uint dwOption, Color def)
+	internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, ToolStripDropDownButton ths, uint dwOption, Color def)
 	{
 		bool flag = true;
 		if (ths != null)
@@ -822,7 +822,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ifs(APMGUIDesign* e, ToolStripSeparator ths, uint dwOption, Color def)
+	internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, ToolStripSeparator ths, uint dwOption, Color def)
 	{
 		bool flag = true;
 		if (ths != null)
@@ -867,7 +867,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ifs(APMGUIDesign* e, Splitter ths, uint dwOption, Color def)
+	internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, Splitter ths, uint dwOption, Color def)
 	{
 		bool flag = true;
 		if (ths != null)
@@ -911,7 +911,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ifs(APMGUIDesign* e, TreeView ths, uint dwOption, Color def)
+	internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, TreeView ths, uint dwOption, Color def)
 	{
 		bool flag = true;
 		if (ths != null)
@@ -977,7 +977,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ifs(APMGUIDesign* e, ListView ths, uint dwOption, Color def)
+	internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, ListView ths, uint dwOption, Color def)
 	{
 		bool flag = true;
 		if (ths != null)
@@ -1043,7 +1043,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ifs(APMGUIDesign* e, CheckBox ths, uint dwOption, Color def)
+	internal static unsafe bool ApplyDesignColors(APMGUIDesign* e, CheckBox ths, uint dwOption, Color def)
 	{
 		bool flag = true;
 		if (ths != null)

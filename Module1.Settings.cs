@@ -54,7 +54,7 @@ internal partial class Module1
 
 	// the logon jobs: the programs run at logon / unlock and at logoff / lock / shut down, after a delay
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool jfo(int iRegAccess, sbyte* pLogonJob, sbyte* pLogoffJob, bool* pbExecuteOnLogon, bool* pbExecuteOnUnlock, bool* pbExecuteOnLogoff, bool* pbExecuteOnLock, bool* pbExecuteOnShutdown, uint* pdwExecuteDelay)
+	internal static unsafe bool LSReadLogonJobs(int iRegAccess, sbyte* pLogonJob, sbyte* pLogoffJob, bool* pbExecuteOnLogon, bool* pbExecuteOnUnlock, bool* pbExecuteOnLogoff, bool* pbExecuteOnLock, bool* pbExecuteOnShutdown, uint* pdwExecuteDelay)
 	{
 		bool bAdmin = iRegAccess != 0;
 		LSCopyToAnsi((string)LSReadSetting(bAdmin, "LogonJob", ""), pLogonJob, LS_MAX_JOB);
@@ -69,7 +69,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool jfp(int iRegAccess, sbyte* pLogonJob, sbyte* pLogoffJob, [MarshalAs(UnmanagedType.U1)] bool bExecuteOnLogon, [MarshalAs(UnmanagedType.U1)] bool bExecuteOnUnlock, [MarshalAs(UnmanagedType.U1)] bool bExecuteOnLogoff, [MarshalAs(UnmanagedType.U1)] bool bExecuteOnLock, [MarshalAs(UnmanagedType.U1)] bool bExecuteOnShutdown, uint dwExecuteDelay)
+	internal static unsafe bool LSWriteLogonJobs(int iRegAccess, sbyte* pLogonJob, sbyte* pLogoffJob, [MarshalAs(UnmanagedType.U1)] bool bExecuteOnLogon, [MarshalAs(UnmanagedType.U1)] bool bExecuteOnUnlock, [MarshalAs(UnmanagedType.U1)] bool bExecuteOnLogoff, [MarshalAs(UnmanagedType.U1)] bool bExecuteOnLock, [MarshalAs(UnmanagedType.U1)] bool bExecuteOnShutdown, uint dwExecuteDelay)
 	{
 		using (RegistryKey key = LSOpenSettings(iRegAccess != 0, true))
 		{
@@ -87,14 +87,14 @@ internal partial class Module1
 
 	// is the account's user the one logged on now
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool jao(int iRegAccess, sbyte* pUserName)
+	internal static unsafe bool LSIsCurrentUser(int iRegAccess, sbyte* pUserName)
 	{
 		return string.Equals(Marshal.PtrToStringAnsi((IntPtr)pUserName), Environment.UserName, StringComparison.OrdinalIgnoreCase);
 	}
 
 	// are there settings of this access
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool jdc(int iRegAccess)
+	internal static bool LSHasSettings(int iRegAccess)
 	{
 		using (RegistryKey key = LSOpenSettings(iRegAccess != 0, false))
 		{

@@ -47,9 +47,9 @@ internal static partial class Module1
                 if (ptr != null)
                 {
                     *pbChecked = true;
-                    if ((*(int*)((nint)ptr + 4068) & 1) != 0)
+                    if ((ptr->iType & 1) != 0)
                     {
-                        flag = jao(*(int*)((nint)e + 6228), (sbyte*)((nint)ptr + 2784));
+                        flag = LSIsCurrentUser(e->iRegAccess, ptr->szUserName);
                         if (!flag)
                         {
                             *pbResult = true;
@@ -420,16 +420,16 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ije(TGUIProp* e)
+    internal static unsafe bool LogonHasSettings(TGUIProp* e)
     {
         bool returnValue = false;
 
-        returnValue = jdc(*(int*)((nint)e + 6228));
+        returnValue = LSHasSettings(e->iRegAccess);
         return returnValue;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ika(TGUIProp* e, sbyte* pLogonJob, sbyte* pLogoffJob, bool* pbExecuteOnLogon, bool* pbExecuteOnUnlock, bool* pbExecuteOnLogoff, bool* pbExecuteOnLock, bool* pbExecuteOnShutdown, uint* pdwExecuteDelay)
+    internal static unsafe bool LogonGetJobs(TGUIProp* e, sbyte* pLogonJob, sbyte* pLogoffJob, bool* pbExecuteOnLogon, bool* pbExecuteOnUnlock, bool* pbExecuteOnLogoff, bool* pbExecuteOnLock, bool* pbExecuteOnShutdown, uint* pdwExecuteDelay)
     {
         bool returnValue = true;
 
@@ -443,13 +443,13 @@ internal static partial class Module1
         }
         if (returnValue)
         {
-            returnValue = jfo(*(int*)((nint)e + 6228), pLogonJob, pLogoffJob, pbExecuteOnLogon, pbExecuteOnUnlock, pbExecuteOnLogoff, pbExecuteOnLock, pbExecuteOnShutdown, pdwExecuteDelay);
+            returnValue = LSReadLogonJobs(e->iRegAccess, pLogonJob, pLogoffJob, pbExecuteOnLogon, pbExecuteOnUnlock, pbExecuteOnLogoff, pbExecuteOnLock, pbExecuteOnShutdown, pdwExecuteDelay);
         }
         return returnValue;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ikb(TGUIProp* e, sbyte* pLogonJob, sbyte* pLogoffJob, [MarshalAs(UnmanagedType.U1)] bool bExecuteOnLogon, [MarshalAs(UnmanagedType.U1)] bool bExecuteOnUnlock, [MarshalAs(UnmanagedType.U1)] bool bExecuteOnLogoff, [MarshalAs(UnmanagedType.U1)] bool bExecuteOnLock, [MarshalAs(UnmanagedType.U1)] bool bExecuteOnShutdown, uint dwExecuteDelay)
+    internal static unsafe bool LogonSetJobs(TGUIProp* e, sbyte* pLogonJob, sbyte* pLogoffJob, [MarshalAs(UnmanagedType.U1)] bool bExecuteOnLogon, [MarshalAs(UnmanagedType.U1)] bool bExecuteOnUnlock, [MarshalAs(UnmanagedType.U1)] bool bExecuteOnLogoff, [MarshalAs(UnmanagedType.U1)] bool bExecuteOnLock, [MarshalAs(UnmanagedType.U1)] bool bExecuteOnShutdown, uint dwExecuteDelay)
     {
         bool returnValue = true;
 
@@ -462,10 +462,10 @@ internal static partial class Module1
             returnValue = false;
         }
 
-        bool c = *(byte*)((nint)e + 467) != 0;
-        if (returnValue && c)
+        bool bWriteAccess = e->bWriteAccess != 0;
+        if (returnValue && bWriteAccess)
         {
-            returnValue = jfp(*(int*)((nint)e + 6228), pLogonJob, pLogoffJob, bExecuteOnLogon, bExecuteOnUnlock, bExecuteOnLogoff, bExecuteOnLock, bExecuteOnShutdown, dwExecuteDelay);
+            returnValue = LSWriteLogonJobs(e->iRegAccess, pLogonJob, pLogoffJob, bExecuteOnLogon, bExecuteOnUnlock, bExecuteOnLogoff, bExecuteOnLock, bExecuteOnShutdown, dwExecuteDelay);
         }
         return returnValue;
     }

@@ -212,7 +212,7 @@ namespace SELVONOR
             sbyte* pLogoffJob = (sbyte*)Module1.malloc(Module1.LS_MAX_JOB);
             bool bOnLogon, bOnUnlock, bOffLogoff, bOffLock, bOffShutdown;
             uint dwDelay;
-            bool bSuccess = Module1.ika(m_pGUIProp, pLogonJob, pLogoffJob, &bOnLogon, &bOnUnlock, &bOffLogoff, &bOffLock, &bOffShutdown, &dwDelay);
+            bool bSuccess = Module1.LogonGetJobs(m_pGUIProp, pLogonJob, pLogoffJob, &bOnLogon, &bOnUnlock, &bOffLogoff, &bOffLock, &bOffShutdown, &dwDelay);
             if (bSuccess)
             {
                 this.edtLogonJob.Text = new string(pLogonJob);
@@ -243,10 +243,10 @@ namespace SELVONOR
             sbyte* pLogoffJob = (sbyte*)Module1.malloc(Module1.LS_MAX_JOB);
             bool bOnLogon, bOnUnlock, bOffLogoff, bOffLock, bOffShutdown;
             uint dwDelay;
-            Module1.ika(m_pGUIProp, pLogonJob, pLogoffJob, &bOnLogon, &bOnUnlock, &bOffLogoff, &bOffLock, &bOffShutdown, &dwDelay);
+            Module1.LogonGetJobs(m_pGUIProp, pLogonJob, pLogoffJob, &bOnLogon, &bOnUnlock, &bOffLogoff, &bOffLock, &bOffShutdown, &dwDelay);
             Module1.LSCopyToAnsi(this.edtLogonJob.Text, pLogonJob, Module1.LS_MAX_JOB);
             Module1.LSCopyToAnsi(this.edtLogoffJob.Text, pLogoffJob, Module1.LS_MAX_JOB);
-            bool bSuccess = Module1.ikb(m_pGUIProp, pLogonJob, pLogoffJob, this.chkLogonJobOnLogon.Checked, this.chkLogonJobOnUnlock.Checked,
+            bool bSuccess = Module1.LogonSetJobs(m_pGUIProp, pLogonJob, pLogoffJob, this.chkLogonJobOnLogon.Checked, this.chkLogonJobOnUnlock.Checked,
                 this.chkLogonJobOffLogoff.Checked, this.chkLogonJobOffLock.Checked, this.chkLogonJobOffShutdown.Checked, dwDelay);
             Module1.free(pLogonJob);
             Module1.free(pLogoffJob);

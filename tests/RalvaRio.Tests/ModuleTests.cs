@@ -113,8 +113,8 @@ public unsafe class ModuleTests
 		sbyte* pLogoff = (sbyte*)Module1.malloc(Module1.LS_MAX_JOB);
 		bool bLogon, bUnlock, bLogoff, bLock, bShutdown;
 		uint dwDelay;
-		Assert.True(Module1.ikb(pGUIProp, Ui.Ansi("/usr/bin/mount-home"), Ui.Ansi("/usr/bin/umount-home"), true, false, true, false, true, 7U));
-		Assert.True(Module1.ika(pGUIProp, pLogon, pLogoff, &bLogon, &bUnlock, &bLogoff, &bLock, &bShutdown, &dwDelay));
+		Assert.True(Module1.LogonSetJobs(pGUIProp, Ui.Ansi("/usr/bin/mount-home"), Ui.Ansi("/usr/bin/umount-home"), true, false, true, false, true, 7U));
+		Assert.True(Module1.LogonGetJobs(pGUIProp, pLogon, pLogoff, &bLogon, &bUnlock, &bLogoff, &bLock, &bShutdown, &dwDelay));
 		Assert.Equal("/usr/bin/mount-home|/usr/bin/umount-home", new string(pLogon) + "|" + new string(pLogoff));
 		Assert.Equal(new[] { true, false, true, false, true }, new[] { bLogon, bUnlock, bLogoff, bLock, bShutdown });
 		Assert.Equal(7U, dwDelay);

@@ -40,7 +40,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe TLSFilAttr* idu(TLSFilAttr* e)
+	internal static unsafe TLSFilAttr* InitFilAttr(TLSFilAttr* e)
 	{
 		*(int*) e = 0;
 		*(sbyte*) ((byte*) e + 4) = checked((sbyte) 0);
@@ -51,7 +51,7 @@ internal partial class Module1
 		return e;
 	}
 
-	internal static unsafe TLSUpdateData* idv(TLSUpdateData* e)
+	internal static unsafe TLSUpdateData* InitUpdateData(TLSUpdateData* e)
 	{
 		*(int*) e = 0;
 		*(long*) ((byte*) e + 8) = 0L;

@@ -200,7 +200,7 @@ using System.Windows.Forms.VisualStyles;
         {
             byte* p = (byte*)e;
             InitPinInfo((CERT_LS_PINFO*)(p + 260), null);
-            ift((TLSStore*)(p + 1576), null);
+            InitStore((TLSStore*)(p + 1576), null);
             return e;
         }
 
@@ -427,7 +427,7 @@ using System.Windows.Forms.VisualStyles;
 
         internal static unsafe tag_TLSLogonAccountPropInt* InitLogonAccountPropInt(tag_TLSLogonAccountPropInt* e)
         {
-            ify((TLSGinaAccount*)((byte*)e + 1700));
+            InitGinaAccount((TLSGinaAccount*)((byte*)e + 1700));
             return e;
         }
 

@@ -241,7 +241,7 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe TLSStore* ift(TLSStore* e, TLSStore* pSource)
+	internal static unsafe TLSStore* InitStore(TLSStore* e, TLSStore* pSource)
 	{
 		if (pSource != null)
 		{
@@ -254,7 +254,7 @@ internal partial class Module1
 		return e;
 	}
 
-	internal static unsafe TLSGinaAccount* ify(TLSGinaAccount* e)
+	internal static unsafe TLSGinaAccount* InitGinaAccount(TLSGinaAccount* e)
 	{
 		*e = default(TLSGinaAccount);
 		return e;

@@ -698,7 +698,7 @@ internal static partial class Module1
         }
     }
 
-    internal static unsafe TLSProgressPara* iqb(TLSProgressPara* e)
+    internal static unsafe TLSProgressPara* InitProgressPara(TLSProgressPara* e)
     {
         *(int*)e = 0;
         *(sbyte*)((nint)e + 4) = 0;
@@ -738,14 +738,14 @@ internal static partial class Module1
         return e;
     }
 
-    internal static unsafe TSigInfo* iqc(TSigInfo* e)
+    internal static unsafe TSigInfo* InitSigInfo(TSigInfo* e)
     {
-        iqd((tag_TSigInfoInt*)e);
+        InitSigInfoInt((tag_TSigInfoInt*)e);
         *(sbyte*)e = 0;
         return e;
     }
 
-    internal static unsafe tag_TSigInfoInt* iqd(tag_TSigInfoInt* e)
+    internal static unsafe tag_TSigInfoInt* InitSigInfoInt(tag_TSigInfoInt* e)
     {
         InitCertInfoRec((TCertInfoRec*)((nint)e + 512));
         return e;
@@ -766,7 +766,7 @@ internal static partial class Module1
         return returnValue;
     }
 
-    internal static unsafe TProviderList* iqe(TProviderList* e)
+    internal static unsafe TProviderList* InitProviderList(TProviderList* e)
     {
         *(sbyte*)e = 0;
         *(int*)((nint)e + 256) = 1;
@@ -774,7 +774,7 @@ internal static partial class Module1
         return e;
     }
 
-    internal static unsafe TUserConfigXML* iqf(TUserConfigXML* e)
+    internal static unsafe TUserConfigXML* InitUserConfigXml(TUserConfigXML* e)
     {
         *(sbyte*)e = 1;
         *(sbyte*)((nint)e + 1) = 1;
@@ -803,7 +803,7 @@ internal static partial class Module1
         }
     }
 
-    internal static unsafe TLSCryptAPI* iqj(TLSCryptAPI* e)
+    internal static unsafe TLSCryptAPI* InitCryptApi(TLSCryptAPI* e)
     {
         *(int*)e = 0;
         *(int*)((nint)e + 4) = 0;
@@ -811,7 +811,7 @@ internal static partial class Module1
         return e;
     }
 
-    internal static unsafe TStpMgr* iqk(TStpMgr* e)
+    internal static unsafe TStpMgr* InitStpMgr(TStpMgr* e)
     {
         *(sbyte*)e = 1;
         *(sbyte*)((nint)e + 1) = 1;

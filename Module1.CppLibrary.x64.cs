@@ -697,7 +697,7 @@ internal unsafe partial class Module1
                 while (*(byte*)pbResult != 0 && enumerator != null && enumerator.MoveNext())
                 {
                     treeNode = (System.Windows.Forms.TreeNode)enumerator.Current;
-                    iij(self, treeNode, pbResult, pbChecked);
+                    CheckTreeNode(self, treeNode, pbResult, pbChecked);
                 }
             }
             finally

@@ -259,7 +259,7 @@ internal partial class Module1
 
         if (uint.MaxValue / _Sz < _Count)
         {
-            iue();
+            ThrowBadArrayNewLength();
         }
 
         _Bytes = _Count * _Sz;
@@ -269,7 +269,7 @@ internal partial class Module1
             _Adjusted = _Bytes + 35u;
             if (_Adjusted <= _Bytes)
             {
-                iue();
+                ThrowBadArrayNewLength();
             }
 
             Unaligned_block = @new(_Adjusted);

@@ -43,8 +43,7 @@ internal partial class Module1
 		throw new InvalidOperationException("invalid parameter");
 	}
 
-	// _Throw_bad_array_new_length
-	internal static void iue()
+	internal static void ThrowBadArrayNewLength()
 	{
 		throw new OverflowException("bad array new length");
 	}
@@ -83,7 +82,7 @@ internal partial class Module1
 		}
 		if (ulong.MaxValue / _Sz < _Count)
 		{
-			iue();
+			ThrowBadArrayNewLength();
 		}
 		void* result = malloc(_Count * _Sz);
 		if (result == null)
@@ -275,7 +274,7 @@ internal partial class Module1
 	}
 
 	// progress of a file search: this build shows none
-	internal static void ivu(uint dwPos, uint dwMax, uint dwOption)
+	internal static void ShowSearchProgress(uint dwPos, uint dwMax, uint dwOption)
 	{
 	}
 
@@ -292,14 +291,12 @@ internal partial class Module1
 	internal static Progress hvu;
 	internal static bool hvv;
 
-	// HasPerProcess
-	internal static bool irp()
+	internal static bool HasPerProcess()
 	{
 		return false;
 	}
 
-	// HasNative
-	internal static bool irq()
+	internal static bool HasNative()
 	{
 		return false;
 	}

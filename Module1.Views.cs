@@ -29,7 +29,7 @@ internal static partial class Module1
         }
     }
 
-    internal static unsafe void iij(TGUIProp* e, TreeNode treeNode, bool* pbResult, bool* pbChecked)
+    internal static unsafe void CheckTreeNode(TGUIProp* e, TreeNode treeNode, bool* pbResult, bool* pbChecked)
     {
         TABYLogonAccountsItem pItem = null;
         IEnumerator iEnumerator = null;
@@ -73,7 +73,7 @@ internal static partial class Module1
                 {
                     // The current position of the enumerator.
                     treeNode2 = (TreeNode)iEnumerator.Current;
-                    iij(e, treeNode2, pbResult, pbChecked);
+                    CheckTreeNode(e, treeNode2, pbResult, pbChecked);
                 }
             }
             finally
@@ -97,7 +97,7 @@ internal static partial class Module1
                 {
                     // The current position of the enumerator.
                     treeNode = (TreeNode)iEnumerator.Current;
-                    iij(e, treeNode, pbResult, pbChecked);
+                    CheckTreeNode(e, treeNode, pbResult, pbChecked);
                 }
             }
             finally
@@ -470,7 +470,7 @@ internal static partial class Module1
         return returnValue;
     }
 
-    internal static unsafe sbyte* imi(TGUIProp* e, TreeNode pNode, sbyte* pDefUsr)
+    internal static unsafe sbyte* GetNodeDefaultUser(TGUIProp* e, TreeNode pNode, sbyte* pDefUsr)
     {
         sbyte* pANSI;
         TAPMLogonSAFE* ptr;
@@ -480,7 +480,7 @@ internal static partial class Module1
         *(sbyte*)((nint)e + 1101) = 0;
         if (pNode != null)
         {
-            if (imn(e, pNode) == 2)
+            if (GetNodeType(e, pNode) == 2)
             {
                 if (pNode.Tag != null)
                 {
@@ -502,7 +502,7 @@ internal static partial class Module1
                     }
                 }
             }
-            else if (imn(e, pNode) == 1)
+            else if (GetNodeType(e, pNode) == 1)
             {
                 pANSI = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(pNode.Text.ToString());
                 if (pANSI != null)
@@ -530,7 +530,7 @@ internal static partial class Module1
         return (sbyte*)((nint)e + 1101);
     }
 
-    internal static unsafe uint imn(TGUIProp* e, TreeNode pNode)
+    internal static unsafe uint GetNodeType(TGUIProp* e, TreeNode pNode)
     {
         TSSOSafeItem item = null;
         uint returnValue = 0;
@@ -877,7 +877,7 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool iqw(TLogonLight* e, ListView plvImages)
+    internal static unsafe bool ClearImagesView(TLogonLight* e, ListView plvImages)
     {
         uint num;
         TDATItem tagItem = null;
@@ -906,7 +906,7 @@ internal static partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool iqx(TLogonLight* e, TreeView ptvJobs, TreeNode pNodes)
+    internal static unsafe bool ClearJobsTree(TLogonLight* e, TreeView ptvJobs, TreeNode pNodes)
     {
         int num;
         bool bLabel;
@@ -926,7 +926,7 @@ internal static partial class Module1
             for (int i = 0; i < nodes.Count; i++)
             {
                 treeNode = nodes[i];
-                iqx(e, null, treeNode);
+                ClearJobsTree(e, null, treeNode);
                 if (treeNode.Tag != null)
                 {
                     tdatItem = (TDATItem)(treeNode.Tag);
@@ -994,12 +994,12 @@ internal static partial class Module1
         bool returnValue = true;
         TLogonLight* pLogonLight = (TLogonLight*)(pvParam);
 
-        ivu(0, 0, 0);
+        ShowSearchProgress(0, 0, 0);
         Application.DoEvents();
         return returnValue;
     }
 
-    internal static void iri(Exception innerException, Exception nestedException)
+    internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
     {
         throw new ModuleLoadExceptionHandlerException(
             "A nested exception occurred after the primary exception that caused the C++ module to fail " +
@@ -1007,23 +1007,23 @@ internal static partial class Module1
             innerException, nestedException);
     }
 
-    internal static void irj(string errorMessage)
+    internal static void ThrowModuleLoadException(string errorMessage)
     {
         throw new ModuleLoadException(errorMessage);
     }
 
-    internal static void irj(string errorMessage, Exception innerException)
+    internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
     {
         throw new ModuleLoadException(errorMessage, innerException);
     }
 
-    internal static void irk(EventHandler handler)
+    internal static void RegisterModuleUninitializer(EventHandler handler)
     {
         ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Guid irl(_GUID* guid)
+    internal static unsafe System.Guid FromGUID(_GUID* guid)
     {
         System.Guid result = new System.Guid((UInt32)guid->Data1,
             (UInt16)guid->Data2, (UInt16)guid->Data3,
@@ -1042,7 +1042,7 @@ internal static partial class Module1
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe int iro(void* cookie)
+    internal static unsafe int DoNothing(void* cookie)
     {
         GC.KeepAlive(int.MaxValue);
 
@@ -1051,9 +1051,9 @@ internal static partial class Module1
 
     [System.Security.SecuritySafeCritical]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool irr()
+    internal static bool NeedsInitialization()
     {
-        return (irp() && !hvo || irq() &&
+        return (HasPerProcess() && !hvo || HasNative() &&
             !hvv && __scrt_current_native_startup_state == __scrt_native_startup_state.__scrt_native_startup_uninitialized) ? true : false;
     }
 

@@ -29,11 +29,11 @@ namespace SELVONOR
     
     private void tvLogonAccounts_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
     {
-      if (e.KeyValue == 13)
+      if (e.KeyCode == Keys.Enter)
       {
         e.Handled = true;
       }
-      else if (e.KeyValue == 27)
+      else if (e.KeyCode == Keys.Escape)
       {
         Close();
         e.Handled = true;
@@ -219,7 +219,7 @@ namespace SELVONOR
 
     private void toolStripSearchBox_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
     {
-      if (e != null && e.KeyValue == 13)
+      if (e != null && e.KeyCode == Keys.Enter)
       {
         toolStripButtonSearchAccount_Click(sender, null);
         e.Handled = true;
@@ -229,7 +229,7 @@ namespace SELVONOR
 
     private void toolStripSearchBox_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
     {
-      if (e != null && e.KeyChar == 13)
+      if (e != null && e.KeyChar == '\r')
       {
         e.Handled = true;
       }

@@ -81,8 +81,7 @@ namespace APMService
 			this.tmrClose.Interval = 500;
 			this.tmrClose.Tick += new EventHandler(this.tmrClose_Tick);
 			this.imgLstTrayIcon.ImageStream = (ImageListStreamer)componentResourceManager.GetObject("imgLstTrayIcon.ImageStream");
-			Color transparent = Color.Transparent;
-			this.imgLstTrayIcon.TransparentColor = transparent;
+			this.imgLstTrayIcon.TransparentColor = Color.Transparent;
 			this.imgLstTrayIcon.Images.SetKeyName(0, "pause_break.png");
 			this.imgLstTrayIcon.Images.SetKeyName(1, "Pause_break2.png");
 			this.imgLstTrayIcon.Images.SetKeyName(2, "pause_break.png");
@@ -133,8 +132,7 @@ namespace APMService
 			componentResourceManager.ApplyResources(this.toolStripMenuItemShutdown, "toolStripMenuItemShutdown");
 			this.tmrOnCardInsert.Interval = 1000;
 			this.tmrOnCardInsert.Tick += new EventHandler(this.tmrOnCardInsert_Tick);
-			Color labelBackColor = Color.Transparent;
-			this.lblLoading.BackColor = labelBackColor;
+			this.lblLoading.BackColor = Color.Transparent;
 			componentResourceManager.ApplyResources(this.lblLoading, "lblLoading");
 			this.lblLoading.FlatStyle = FlatStyle.Flat;
 			this.lblLoading.Name = "lblLoading";
@@ -142,9 +140,7 @@ namespace APMService
 			this.tmrUpdate.Tick += new EventHandler(this.tmrUpdate_Tick);
 			componentResourceManager.ApplyResources(this, "$this");
 			base.AutoScaleMode = AutoScaleMode.Font;
-			Color color = base.BackColor;
-			color = SystemColors.Control;
-			base.BackColor = color;
+			base.BackColor = SystemColors.Control;
 			base.Controls.Add(this.lblLoading);
 			base.DoubleBuffered = true;
 			base.FormBorderStyle = FormBorderStyle.None;
@@ -186,20 +182,18 @@ namespace APMService
 		{
 			Icon icon = null;
 			bool result = true;
-			icon = null;
 			this.LSSetTrayText(dwIconID);
-			uint num = dwIconID;
-			if (num != 1U)
+			if (dwIconID != 1U)
 			{
-				if (num != 2U)
+				if (dwIconID != 2U)
 				{
-					if (num != 3U)
+					if (dwIconID != 3U)
 					{
-						if (num == 4U)
+						if (dwIconID == 4U)
 						{
 							icon = this.pIconOffline2;
 						}
-						else if (num == 5U)
+						else if (dwIconID == 5U)
 						{
 							icon = this.pIconCardOnline;
 						}
@@ -294,10 +288,8 @@ namespace APMService
 
 		private void TfrmDoCaller_Load(object sender, EventArgs e)
 		{
-			Color mBackColor = this.m_BackColor;
-			base.BackColor = mBackColor;
-			mBackColor = base.BackColor;
-			base.TransparencyKey = mBackColor;
+			base.BackColor = this.m_BackColor;
+			base.TransparencyKey = base.BackColor;
 		}
 
 		private void tmrUpdate_Tick(object sender, EventArgs e)

@@ -326,7 +326,7 @@ internal partial class Module1
     }
 
     [SpecialName()]
-    internal static unsafe SBlock* hxr(SBlock* target, SBlock* roBlock)
+    internal static unsafe SBlock* CopySBlock(SBlock* target, SBlock* roBlock)
     {
         *((int*)target + 0) = *((int*)roBlock + 0);
         *((int*)((sbyte*)target + 4)) = *((int*)((sbyte*)roBlock + 4));
@@ -344,7 +344,7 @@ internal partial class Module1
         return OldAddress;
     }
 
-    internal static unsafe PLSDragItem* hyr(PLSDragItem* target)
+    internal static unsafe PLSDragItem* InitDragItem(PLSDragItem* target)
     {
         *((sbyte*)target + 0 * 0) = 1;
         *((sbyte*)((sbyte*)target + 1) + 1 * 0) = 0;
@@ -352,7 +352,7 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe PLSDragItem* hys(TLSDragSrc* @this, uint Index)
+    internal static unsafe PLSDragItem* DragSourceGetItem(TLSDragSrc* @this, uint Index)
     {
         PLSDragItem* GetItem = (PLSDragItem*)GetListItem((TLSList*)(*(int*)((sbyte*)@this + 748)), Index);
         return GetItem;
@@ -369,7 +369,7 @@ internal partial class Module1
         return @this;
     }
 
-    internal static unsafe uint hza(TLSFileDataObject* @this)
+    internal static unsafe uint FileDataObjectAddRef(TLSFileDataObject* @this)
     {
         *((int*)@this + 1) = *((int*)@this + 1) + 1;
 
@@ -377,13 +377,13 @@ internal partial class Module1
         return AddRef;
     }
 
-    internal static unsafe int hzd(TLSFileDataObject* @this, tagFORMATETC* pformatetc, tagSTGMEDIUM* pmedium)
+    internal static unsafe int FileDataObjectGetData(TLSFileDataObject* @this, tagFORMATETC* pformatetc, tagSTGMEDIUM* pmedium)
     {
         int GetData = -2147467263;
         return GetData;
     }
 
-    internal static unsafe int hze(TLSFileDataObject* @this, tagFORMATETC* pformatetc)
+    internal static unsafe int FileDataObjectQueryGetData(TLSFileDataObject* @this, tagFORMATETC* pformatetc)
     {
         int FormatHandled;
 
@@ -440,7 +440,7 @@ internal partial class Module1
         return @this;
     }
 
-    internal static unsafe uint hzo(TLSEnum* @this)
+    internal static unsafe uint EnumAddRef(TLSEnum* @this)
     {
         *((int*)@this + 1) = *((int*)@this + 1) + 1;
 
@@ -448,7 +448,7 @@ internal partial class Module1
         return AddRef;
     }
 
-    internal static unsafe int hzq(TLSEnum* @this, uint celt, tagFORMATETC* rgelt, uint* pceltFetched)
+    internal static unsafe int EnumNext(TLSEnum* @this, uint celt, tagFORMATETC* rgelt, uint* pceltFetched)
     {
         int Next;
         int result = 1;
@@ -487,7 +487,7 @@ internal partial class Module1
         return Next;
     }
 
-    internal static unsafe int hzr(TLSEnum* @this, uint celt)
+    internal static unsafe int EnumSkip(TLSEnum* @this, uint celt)
     {
         *((int*)((sbyte*)@this + 8)) = *((int*)((sbyte*)@this + 8)) + (int)celt;
         bool Skip = (uint)(*(int*)((sbyte*)@this + 8)) > 1u;
@@ -506,7 +506,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int hzs(TLSEnum* @this)
+    internal static unsafe int EnumReset(TLSEnum* @this)
     {
         *((int*)@this + 2) = 0;
 
@@ -520,13 +520,13 @@ internal partial class Module1
         return @this;
     }
 
-    internal static unsafe uint hzx(TLSDropSource* @this)
+    internal static unsafe uint DropSourceAddRef(TLSDropSource* @this)
     {
         uint AddRef = (uint)InterlockedIncrement((int*)((sbyte*)@this + 4));
         return AddRef;
     }
 
-    internal static unsafe int iaa(TLSDropSource* @this, uint dwEffect)
+    internal static unsafe int DropSourceGiveFeedback(TLSDropSource* @this, uint dwEffect)
     {
         *((int*)((sbyte*)@this + 8)) = (int)dwEffect;
 
@@ -535,7 +535,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool iaf(TLSDragSrc* @this)
+    internal static unsafe bool DragSourceInit(TLSDragSrc* @this)
     {
         bool DragSourceInit;
         bool result = true;
@@ -549,7 +549,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool iag(TLSDragSrc* @this)
+    internal static unsafe bool DragSourceDone(TLSDragSrc* @this)
     {
         bool DragSourceDone;
         bool result = true;
@@ -563,84 +563,84 @@ internal partial class Module1
         DestroyDragSourceBase((TLSDragSrc*)@this);
     }
 
-    internal static unsafe int iak(TLSDragSrc* @this)
+    internal static unsafe int DragSourceCount(TLSDragSrc* @this)
     {
         int Count = (int)GetListCount((TLSList*)(*(int*)((sbyte*)@this + 748)));
         return Count;
     }
 
-    internal static unsafe TLSDropEffect ian(TLSDragSrc* @this)
+    internal static unsafe TLSDropEffect DragSourceGetDropEffect(TLSDragSrc* @this)
     {
         TLSDropEffect DropEffect = (TLSDropEffect)(*(int*)((sbyte*)@this + 1524));
         return DropEffect;
     }
 
-    internal static unsafe void iao(TLSDragSrc* @this, TLSDropEffect LSDropEffect)
+    internal static unsafe void DragSourceSetDropEffect(TLSDragSrc* @this, TLSDropEffect LSDropEffect)
     {
         *((int*)((sbyte*)@this + 1524)) = (int)LSDropEffect;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool iap(TLSDragSrc* @this)
+    internal static unsafe bool DragSourceGetVerifyFiles(TLSDragSrc* @this)
     {
         bool VerifyFiles = *((sbyte*)((sbyte*)@this + 1520)) != 0;
         return VerifyFiles;
     }
 
-    internal static unsafe void iaq(TLSDragSrc* @this, [MarshalAs(UnmanagedType.U1)] bool bVerifyFiles)
+    internal static unsafe void DragSourceSetVerifyFiles(TLSDragSrc* @this, [MarshalAs(UnmanagedType.U1)] bool bVerifyFiles)
     {
         *(bool*)((sbyte*)@this + 1520) = bVerifyFiles;
     }
 
-    internal static unsafe TLSList* iar(TLSDragSrc* @this)
+    internal static unsafe TLSList* DragSourceGetList(TLSDragSrc* @this)
     {
         TLSList* GetList = *(TLSList**)((sbyte*)@this + 748);
         return GetList;
     }
 
-    internal static unsafe TLSStringList* ias(TLSDragSrc* @this)
+    internal static unsafe TLSStringList* DragSourceGetStringList(TLSDragSrc* @this)
     {
         TLSStringList* GetStringList = *(TLSStringList**)((sbyte*)@this + 752);
         return GetStringList;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool iat(TLSDragSrc* @this)
+    internal static unsafe bool DragSourceIsDragReady(TLSDragSrc* @this)
     {
         bool IsDragReady = *((sbyte*)((sbyte*)@this + 756)) != 0;
         return IsDragReady;
     }
 
-    internal static unsafe void iau(TLSDragSrc* @this, [MarshalAs(UnmanagedType.U1)] bool bDragReady)
+    internal static unsafe void DragSourceSetDragReady(TLSDragSrc* @this, [MarshalAs(UnmanagedType.U1)] bool bDragReady)
     {
         *(bool*)((sbyte*)@this + 756) = bDragReady;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool iav(TLSDragSrc* @this)
+    internal static unsafe bool DragSourceIsFileReady(TLSDragSrc* @this)
     {
         bool IsFileReady = *((sbyte*)((sbyte*)@this + 757)) != 0;
         return IsFileReady;
     }
 
-    internal static unsafe void iaw(TLSDragSrc* @this, [MarshalAs(UnmanagedType.U1)] bool bFileReady)
+    internal static unsafe void DragSourceSetFileReady(TLSDragSrc* @this, [MarshalAs(UnmanagedType.U1)] bool bFileReady)
     {
         *(bool*)((sbyte*)@this + 757) = bFileReady;
     }
 
-    internal static unsafe uint ibe(TLSTextDataObject* @this)
+    internal static unsafe uint TextDataObjectAddRef(TLSTextDataObject* @this)
     {
         uint AddRef = (uint)InterlockedIncrement((int*)((sbyte*)@this + 4));
         return AddRef;
     }
 
-    internal static unsafe int ibh(TLSTextDataObject* @this, tagFORMATETC* pformatetc, tagSTGMEDIUM* pmedium)
+    internal static unsafe int TextDataObjectGetData(TLSTextDataObject* @this, tagFORMATETC* pformatetc, tagSTGMEDIUM* pmedium)
     {
         int GetData = -2147467263;
         return GetData;
     }
 
-    internal static unsafe int ibi(TLSTextDataObject* @this, tagFORMATETC* pformatetc)
+    internal static unsafe int TextDataObjectQueryGetData(TLSTextDataObject* @this, tagFORMATETC* pformatetc)
     {
         int FormatHandled;
         int QueryGetData;

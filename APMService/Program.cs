@@ -21,7 +21,11 @@ namespace APMService
 			if (Array.IndexOf(args, LS_ARG_SETTINGS) >= 0)
 			{
 				frmDoCaller.m_pLSUserConfig->bStandalone = 1;
-				Application.Run(Program.LSCreateSettings(frmDoCaller, false));
+				frmRalvaRio frmSettings = Program.LSCreateSettings(frmDoCaller, false);
+				if (frmSettings != null)
+				{
+					Application.Run(frmSettings);
+				}
 			}
 			else
 			{

@@ -845,7 +845,7 @@ internal partial class Module1
 				if (dwOption == 1U)
 				{
 					ths.BackColor = Color.Transparent;
-					ths.BackColor = def;
+					ths.ForeColor = def;
 				}
 				else
 				{

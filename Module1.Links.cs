@@ -113,7 +113,10 @@ internal partial class Module1
 				}
 				return true;
 			}
-			return process.ExitCode == 0;
+			using (process)
+			{
+				return process.ExitCode == 0;
+			}
 		}
 		catch (System.ComponentModel.Win32Exception)
 		{
@@ -171,7 +174,8 @@ internal partial class Module1
 			form.ShowDialog();
 			if (chkDontShow.Checked)
 			{
-				using (RegistryKey key = LSOpenSettings(bAdmin, true).CreateSubKey(LS_MESSAGES_KEY))
+				using (RegistryKey settingsKey = LSOpenSettings(bAdmin, true))
+				using (RegistryKey key = settingsKey.CreateSubKey(LS_MESSAGES_KEY))
 				{
 					key.SetValue(dwMsgID.ToString(), 1);
 				}

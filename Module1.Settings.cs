@@ -137,7 +137,7 @@ internal partial class Module1
 		{
 			document.Load(Marshal.PtrToStringAnsi((IntPtr)pXMLCtrlPad));
 		}
-		catch (Exception exception) when (exception is System.IO.IOException || exception is XmlException)
+		catch (Exception exception) when (exception is System.IO.IOException || exception is UnauthorizedAccessException || exception is XmlException)
 		{
 			return false;
 		}

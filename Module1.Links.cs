@@ -174,10 +174,10 @@ internal partial class Module1
 			form.ShowDialog();
 			if (chkDontShow.Checked)
 			{
-				using (RegistryKey settingsKey = LSOpenSettings(bAdmin, true))
-				using (RegistryKey key = settingsKey.CreateSubKey(LS_MESSAGES_KEY))
+				using (RegistryKey key = LSOpenSettings(bAdmin, true))
+				using (RegistryKey messagesKey = key.CreateSubKey(LS_MESSAGES_KEY))
 				{
-					key.SetValue(dwMsgID.ToString(), 1);
+					messagesKey.SetValue(dwMsgID.ToString(), 1);
 				}
 			}
 		}
